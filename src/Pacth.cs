@@ -464,6 +464,7 @@ public class Pacth : MonoBehaviour
                 if(plant.state == ShopPlant.StatePlant.None)
                 {
                     sPatch = StatePatch.Food;
+                    MonoSingleton<Save>.instance.SaveDataPatch(id, gameObject);
                 }
                 if (plant.state == ShopPlant.StatePlant.Fruit)
                 {

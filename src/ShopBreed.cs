@@ -54,9 +54,9 @@ public class ShopBreed : MonoSingleton<ShopBreed>
     {
         if (MonoSingleton<GameManager>.instance.coin >= _coin)
         {
-            go.GetComponent<Barn>().BuildBarn(nameC);
             // A negative amount spends the coins; 10 experience is given for the build.
             game.IncreaseCoinAndExperice(-_coin,10,go.gameObject);
+            go.GetComponent<Barn>().BuildBarn(nameC);
          }
         else
         {

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class MoveCamera : MonoBehaviour {
+public class MoveEnviroment : MonoSingleton<MoveEnviroment> {
 	public GameObject cameraB;
 	Vector3 click1, click2, move, positionB;
 	// Update is called once per frame
