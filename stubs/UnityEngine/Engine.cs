@@ -103,7 +103,8 @@ namespace UnityEngine
                             Send(script, "OnTriggerEnter2D", other);
         }
 
-        internal static void LeaveContacts(GameObject g)
+        // One turned off leaves its contacts, so that it enters again when turned on.
+        internal static void LeaveContacts()
         {
             contacts.RemoveWhere(p => !p.Item1.gameObject.activeInHierarchy || !p.Item2.gameObject.activeInHierarchy);
         }
@@ -122,7 +123,6 @@ namespace UnityEngine
                 g.transform.parent = null;
                 objects.Remove(g);
                 foreach (var c in g.components) { c.destroyed = true; order.Remove(c); }
-                LeaveContacts(g);
             }
             else if (target is Component c) { c.gameObject.components.Remove(c); order.Remove(c); }
             target.destroyed = true;

@@ -63,7 +63,7 @@ namespace UnityEngine
             if (active == value) return;
             active = value;
             if (value) Engine.WakeAll();
-            else Engine.LeaveContacts(this);
+            else Engine.LeaveContacts();
         }
 
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
