@@ -42,6 +42,12 @@ public sealed class Game : IDisposable
         File.WriteAllLines(Prefs, lines);
     }
 
+    // A saved game with these figures, at level 1.
+    public void Saved(int coin, int experience)
+    {
+        Set("Coin", "" + coin); Set("Level", "1"); Set("Experience", "" + experience); Set("Hasexperience", "300");
+    }
+
     // Time that passed while the game was closed: the saved start moves back.
     public void StartedAgo(string key, double seconds)
     {

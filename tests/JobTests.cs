@@ -127,7 +127,7 @@ public class JobTests
     public void LevelUp()
     {
         using var game = new Game();
-        game.Set("Coin", "500"); game.Set("Level", "1"); game.Set("Experience", "295"); game.Set("Hasexperience", "300");
+        game.Saved(500, 295);
         var o = game.Started("tap Barn/0", "send ShopBreed BuildBarn Chuongga", "look Star", "look GameManager", "wait 1.6",
             "send Star Destroy", "look Star", "send UIcontroller ShowPanelFruit", "look UIcontroller/2");
         Assert.Contains("Sound: quaman", o);
@@ -222,7 +222,7 @@ public class JobTests
     public void EffectsAndSounds()
     {
         using var game = new Game();
-        game.Set("Coin", "10000"); game.Set("Level", "1"); game.Set("Experience", "0"); game.Set("Hasexperience", "300");
+        game.Saved(10000, 0);
         var barns = new[] { "Chuongga", "Chuongbo", "Chuonglon", "Chuongtho", "Chuongcuu", "Chuongde" };
         var build = barns.SelectMany((b, i) => new[] { "tap Barn/" + i, "send ShopBreed BuildBarn " + b, "send UIcontroller Exit" });
         var visit = barns.SelectMany((b, i) => new[] { "tap Barn/" + i, "send UIcontroller Exit" });

@@ -18,7 +18,7 @@ public class RuleTests
     public void NotEnoughGoldForBarnOrDecoration()
     {
         using var game = new Game();
-        game.Set("Coin", "100"); game.Set("Level", "1"); game.Set("Experience", "0"); game.Set("Hasexperience", "300");
+        game.Saved(100, 0);
         var o = game.Started("tap Barn/0", "send ShopBreed BuildBarn Chuongga", "look Message", "look Barn/0", "send Message Hide",
             "send UIcontroller Exit", "send ShopPlant PlantDecorate 0", "send ShopPlant SetSize 1", "send ShopPlant SEtPrice 150",
             "tap Patch/0/2", "look Message", "look Patch/0/2", "look GameManager/0");
