@@ -197,7 +197,8 @@ static class Scene
         var hand = Make("EffectHand");
         With<Image>(hand);
         With<EffectHand>(hand);
-        With<Health>(Make("Health")).slide = Make("Bar", GameObject.Find("Health"));
+        var health = With<Health>(Make("Health"));
+        health.slide = Make("Bar", health.gameObject);
         With<dasdadad>(Make("dasdadad")).DontDestroyObjects = new[] { data };
 
         // Load before Save, so that a saved game is read before Save.Start writes the figures.
