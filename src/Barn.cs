@@ -119,7 +119,6 @@ public class Barn : MonoBehaviour {
 				}
 				else
 				{
-					AudioManager.instance.ConfirmBarn (gameObject.name);
 					// State goes back to Hunger before the save so the harvested barn reloads as
 					// empty of food.
 					state=StateAnimal.Hunger;
@@ -139,6 +138,7 @@ public class Barn : MonoBehaviour {
 					spantime=0;
 					state=StateAnimal.Hunger;
 					gameObject.name="Barn";
+					CancelInvoke();
 					dialog.HideTextTime();
 					//de chuong rong
 					animal.GetComponent<Animator>().runtimeAnimatorController=null;

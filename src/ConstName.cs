@@ -14,7 +14,7 @@ public class ConstName : MonoBehaviour {
 	public const string CHAU_HOA = "chauhoa";
 	public const string RAO_TRAI1 = "raotrai1";
 	public const string RAO_TRAI2 = "raotrai2";
-	public const string RAO_TRAI3 = "raotrai4";
+	public const string RAO_TRAI3 = "raotrai3";
 	public const string RAO_TRAI4 = "raotrai4";
 	public const string RAO_PHAI1 = "raophai1";
 	public const string RAO_PHAI2 = "raophai2";

@@ -36,8 +36,8 @@ public class Pacth : MonoBehaviour
     public bool isPatch;
     public string namePath;
     /// <summary>
-    /// Reset to DateTime.Now whenever growth is (re)started, so after a reload it marks the
-    /// restart, not the first planting.
+    /// Reset to DateTime.Now whenever food growth is (re)started, so after a reload it marks the
+    /// restart, not the first planting; a fruit tree keeps it at timeEnd less its full spanTime.
     /// </summary>
     public DateTime timeStart;
     public DateTime timeEnd;
@@ -403,8 +403,8 @@ public class Pacth : MonoBehaviour
     void ChangedSpriteFruit(float time)
     {
         count = 0;
-        timeStart = DateTime.Now;
-        timeEnd = timeStart.AddMinutes(time);
+        timeEnd = DateTime.Now.AddMinutes(time);
+        timeStart = timeEnd.AddMinutes(-spanTime);
         sFruit = StateFruit.IsRun;
         MonoSingleton<Save>.instance.SaveDataPatch(id, gameObject);
         InvokeRepeating("StateSpriteFruit", 0.1f, 0.1f);
@@ -438,6 +438,7 @@ public class Pacth : MonoBehaviour
         gameObject.GetComponent<SpriteRenderer>().enabled = false;
         gameObject.GetComponent<SpriteRenderer>().sprite = null;
         isPatch = false;
+        CancelInvoke();
         MonoSingleton<Save>.instance.SaveDataPatch(id,gameObject);
     }
     /// <summary>

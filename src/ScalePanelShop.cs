@@ -11,6 +11,7 @@ public class ScalePanelShop : MonoBehaviour {
     public void ScaleBig()
     {
         state = StateScale.Sbig;
+        x = 0.1f;
         transform.localScale = new Vector2(0.1f, 0.1f);
       
     }
@@ -37,8 +38,8 @@ public class ScalePanelShop : MonoBehaviour {
             transform.localScale = new Vector2(x, x);
             if(x < 0.1f)
             {
-                // x is not reset here; ScaleBig resets only the transform, so x carries over into
-                // the next opening.
+                // x is not reset here; only ScaleBig resets it, so an opening that sets state
+                // directly carries x over.
                 gameObject.SetActive(false);
             }
         }	

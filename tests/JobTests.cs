@@ -98,6 +98,17 @@ public class JobTests
         Assert.DoesNotContain("Barn/0/1", o);
         Assert.Contains("Patch/0/3 Tile: pos=(3,0) sprite=confirnFood[0] a=0.5", o);
         Assert.Equal("False", game.Get("BarnIsState0"));
+        // Deleted while still growing or eating, then built again: the old timers are gone with them.
+        using var growing = new Game();
+        growing.Saved(1000, 0);
+        growing.Started("tap Patch/0/1", "tap Patch/0/1", "tap Patch/0/1", "send ShopPlant PlantFood luami", "send UIcontroller Exit",
+            "tap Barn/1", "send ShopBreed BuildBarn Chuongga", "send UIcontroller Exit", "tap Barn/1", "send ShopBreed EatAnimal 1");
+        growing.StartedAgo("PatchTimeStart0.1", 54);
+        growing.StartedAgo("BarnTimeStart1", 54);
+        growing.Started("send ShopPlant Delete", "tap Patch/0/1", "tap Barn/1", "wait 6", "send ShopPlant PlantPatch", "tap Patch/0/1",
+            "tap Patch/0/1", "tap Barn/1", "send ShopBreed BuildBarn Chuongga");
+        Assert.Equal("IsNull", growing.Get("PatchStateFood0.1"));
+        Assert.Equal("Hunger", growing.Get("BarnState1"));
     }
 
     [Fact]
