@@ -199,7 +199,7 @@ static class Scene
         With<EffectHand>(hand);
         var health = With<Health>(Make("Health"));
         health.slide = Make("Bar", health.gameObject);
-        With<dasdadad>(Make("dasdadad")).DontDestroyObjects = new[] { data };
+        With<DontDestroy>(Make("DontDestroy")).DontDestroyObjects = new[] { data };
 
         // Load before Save, so that a saved game is read before Save.Start writes the figures.
         var saver = Make("Save");

@@ -4,7 +4,7 @@ using UnityEngine;
 /// The first instance keeps its objects across scene loads; any later copy destroys its own objects
 /// so only one set survives.
 /// </summary>
-public class dasdadad : MonoBehaviour {
+public class DontDestroy : MonoBehaviour {
 	public GameObject[]  DontDestroyObjects;  
 	/// <summary>
 	/// Static, so it stays set across scene loads for the whole run.
