@@ -97,7 +97,7 @@ public class Barn : MonoBehaviour {
 			if(!isState&&plant.state!=ShopPlant.StatePlant.Delete)
 			{
 				ui.ShowBarn ();
-				shopBreed.ConfirmBanr(gameObject);
+				shopBreed.ConfirmBarn(gameObject);
 				dialog.HideTextTime();
 				ShowBoardShop.instance.ShowBoard();
 			}
@@ -110,7 +110,7 @@ public class Barn : MonoBehaviour {
 				if(state == StateAnimal.Hunger)
 				{
 					ui.ShowPanelFeedFood();
-					shopBreed.ConfirnAnimal(gameObject);
+					shopBreed.ConfirmAnimal(gameObject);
 					dialog.HideTextTime();
 				}
 				else if(state==StateAnimal.Worry)
@@ -122,7 +122,7 @@ public class Barn : MonoBehaviour {
 					// State goes back to Hunger before the save so the harvested barn reloads as
 					// empty of food.
 					state=StateAnimal.Hunger;
-					harvest.ConfirmHavest(gameObject,gameObject.name);
+					harvest.ConfirmHarvest(gameObject,gameObject.name);
 					animal.GetComponent<Animator>().SetTrigger("Idle");
 					dialog.HideTextTime();
 					Save.instance.SaveDataBarn(id,gameObject);

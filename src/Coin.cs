@@ -11,7 +11,7 @@ public class Coin : MonoBehaviour {
 	Text text4;
 	
 	// Use this for initialization
-	public void CaculateCoin (int coin, int experiece) {
+	public void CalculateCoin (int coin, int experience) {
 		text1 = gameObject.transform.GetChild (0).GetComponent<Text> ();
 		text2 = gameObject.transform.GetChild (1).GetComponent<Text>();
 		text4 = gameObject.transform.GetChild (3).GetComponent<Text> ();
@@ -25,7 +25,7 @@ public class Coin : MonoBehaviour {
 		{
 			text4.text="-";
 		}
-		text1.text = "" + experiece;
+		text1.text = "" + experience;
 		Destroy (gameObject, 2);
 	}
 	

@@ -9,7 +9,7 @@ public class GameManager : MonoSingleton<GameManager> {
 	public GameObject slide;
 	public GameObject star;
 	public Toggle toggle;
-	GameObject objecClick;
+	GameObject objectClick;
 
 	// Use this for initialization
 
@@ -36,19 +36,19 @@ public class GameManager : MonoSingleton<GameManager> {
 	/// old one. The selection stays after confirming, so tapping it again confirms again.
 	/// </summary>
 	public void ConfirmGameObject(GameObject go) {
-		if (objecClick == null) {
-			objecClick = go.gameObject;
-		} else if (objecClick == go) {
+		if (objectClick == null) {
+			objectClick = go.gameObject;
+		} else if (objectClick == go) {
 			go.GetComponent<Pacth>().ChangedSpriteEnd(true);
 			AudioManager.instance.StartBuild();
 		} else {
-			objecClick.GetComponent<Pacth>().ChangedSpriteEnd(false);
-			objecClick = go.gameObject;
+			objectClick.GetComponent<Pacth>().ChangedSpriteEnd(false);
+			objectClick = go.gameObject;
 		}
 	}
 	public void ConfirmClearSprite () {
-		if (objecClick != null && !objecClick.GetComponent<Pacth>().isPatch) {
-			objecClick.GetComponent<Pacth>().ChangedSpriteEnd(false);
+		if (objectClick != null && !objectClick.GetComponent<Pacth>().isPatch) {
+			objectClick.GetComponent<Pacth>().ChangedSpriteEnd(false);
 		}
 	}
 
@@ -56,12 +56,12 @@ public class GameManager : MonoSingleton<GameManager> {
 		coin = coin - _coin;
 	}
 
-	public void IncreaseCoinAndExperice (int gold, int epxer, GameObject go) {
+	public void IncreaseCoinAndExperience (int gold, int _experience, GameObject go) {
 		coin = coin + gold;
-		experience = experience + epxer;
+		experience = experience + _experience;
 		GameObject temp = Instantiate(Resources.Load("Prefabs/Coin")) as GameObject;
 		temp.transform.position = go.transform.position;
-		temp.GetComponent<Coin>().CaculateCoin(gold,epxer);
+		temp.GetComponent<Coin>().CalculateCoin(gold,_experience);
 		// At most one level per call, and leftover experience is dropped: 280 + 50 against 300
 		// gives level up, experience 0, next threshold 600.
 		if (experience >= hasexperience) {

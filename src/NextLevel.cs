@@ -6,11 +6,11 @@ using UnityEngine.UI;
 /// </summary>
 public class NextLevel : MonoBehaviour
 {
-    public void ShowStar(int levle)
+    public void ShowStar(int level)
     {
         UIcontroller.instance.isBlock = true;
         UIcontroller.instance.isMove = true;
-        gameObject.transform.GetChild(6).GetComponent<Text>().text = "" + levle;
+        gameObject.transform.GetChild(6).GetComponent<Text>().text = "" + level;
         GetComponent<Animator>().Play("Star");
 
         // The full-screen ad comes 1.5 s after the star animation starts.

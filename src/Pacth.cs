@@ -80,7 +80,7 @@ public class Pacth : MonoBehaviour
     GameManager game;
     UIcontroller ui;
     DialogTime dialog;
-    Harvest havest;
+    Harvest harvest;
 
     void Start()
     {
@@ -88,7 +88,7 @@ public class Pacth : MonoBehaviour
         game = MonoSingleton<GameManager>.instance;
         ui = MonoSingleton<UIcontroller>.instance;
         dialog = MonoSingleton<DialogTime>.instance;
-        havest = MonoSingleton<Harvest>.instance;
+        harvest = MonoSingleton<Harvest>.instance;
        
     }
     /// <summary>
@@ -253,7 +253,7 @@ public class Pacth : MonoBehaviour
                                 // confirnFood[2] is the harvested-plot look kept until the player
                                 // taps again to clear it.
                                 GetComponent<SpriteRenderer>().sprite = confirnFood[2];
-                                havest.ConfirmHavest(gameObject, namePath);
+                                harvest.ConfirmHarvest(gameObject, namePath);
                                 InstanceSlide();
                                 sFood = StateFood.MakePatch;
                                 MonoSingleton<AudioManager>.instance.Havert();
@@ -263,7 +263,7 @@ public class Pacth : MonoBehaviour
                             case StateFood.MakePatch:
                                 dialog.HideTextTime();
                                 GetComponent<SpriteRenderer>().sprite = confirnFood[0];
-                                havest.ConfirmHavest(gameObject, "MakePatch");
+                                harvest.ConfirmHarvest(gameObject, "MakePatch");
                                 sFood = StateFood.IsNull;
                                 InstanceSlide();
                                 MonoSingleton<AudioManager>.instance.Havert();
@@ -282,7 +282,7 @@ public class Pacth : MonoBehaviour
                                 // Restarts the tree's timer for its full span; the tree stays
                                 // planted and produces again.
                                 ChangedSpriteFruit(spanTime);
-                                havest.ConfirmHavest(gameObject, namePath);
+                                harvest.ConfirmHarvest(gameObject, namePath);
                                 MonoSingleton<Save>.instance.SaveDataPatch(id, gameObject);
                                 MonoSingleton<AudioManager>.instance.Havert();
                                 InstanceSlide();

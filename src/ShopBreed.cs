@@ -18,7 +18,7 @@ public class ShopBreed : MonoSingleton<ShopBreed>
     }
 
     //ADD Barn
-    public void ConfirmBanr(GameObject barn)
+    public void ConfirmBarn(GameObject barn)
     {
         // Must be called before BuildBarn, which uses go without a null check.
         go = barn.gameObject;
@@ -55,7 +55,7 @@ public class ShopBreed : MonoSingleton<ShopBreed>
         if (MonoSingleton<GameManager>.instance.coin >= _coin)
         {
             // A negative amount spends the coins; 10 experience is given for the build.
-            game.IncreaseCoinAndExperice(-_coin,10,go.gameObject);
+            game.IncreaseCoinAndExperience(-_coin,10,go.gameObject);
             go.GetComponent<Barn>().BuildBarn(nameC);
          }
         else
@@ -67,7 +67,7 @@ public class ShopBreed : MonoSingleton<ShopBreed>
         }
     }
     //Feed
-    public void ConfirnAnimal(GameObject barn)
+    public void ConfirmAnimal(GameObject barn)
     {
         go = barn.gameObject;
         // Feed panel index follows the barn's GameObject name, in the same order as the build
