@@ -203,10 +203,10 @@ public class Barn : MonoBehaviour {
 	void ChangedSprite(int i,string nameAnimal)
 	{
 		//doi sprite cua chuong ga...
-		GameObject btr=gameObject.transform.GetChild(1).gameObject;
-		btr.SetActive(true);
-		btr.GetComponent<SpriteRenderer>().sprite=spriteItem1[i];
-		btr.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite=spriteItem2[i];
+		GameObject building=gameObject.transform.GetChild(1).gameObject;
+		building.SetActive(true);
+		building.GetComponent<SpriteRenderer>().sprite=spriteItem1[i];
+		building.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite=spriteItem2[i];
 		//change animation
 		animal.GetComponent<Animator>().runtimeAnimatorController = Resources.Load("Animation/Animal/" + nameAnimal + "/" + nameAnimal + "") as RuntimeAnimatorController;
 		Save.instance.SaveDataBarn(id,gameObject);

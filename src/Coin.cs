@@ -6,26 +6,26 @@ using UnityEngine.UI;
 /// seconds.
 /// </summary>
 public class Coin : MonoBehaviour {
-	Text text1;
-	Text text2;
-	Text text4;
+	Text textExperience;
+	Text textCoin;
+	Text textSign;
 	
 	// Use this for initialization
 	public void CalculateCoin (int coin, int experience) {
-		text1 = gameObject.transform.GetChild (0).GetComponent<Text> ();
-		text2 = gameObject.transform.GetChild (1).GetComponent<Text>();
-		text4 = gameObject.transform.GetChild (3).GetComponent<Text> ();
-		text2.text = "" + coin;
+		textExperience = gameObject.transform.GetChild (0).GetComponent<Text> ();
+		textCoin = gameObject.transform.GetChild (1).GetComponent<Text>();
+		textSign = gameObject.transform.GetChild (3).GetComponent<Text> ();
+		textCoin.text = "" + coin;
 		if (coin > 0) 
 		{
 			// Zero coins shows "-", the same as a loss.
-			text4.text = "+";
+			textSign.text = "+";
 		}			
 		else
 		{
-			text4.text="-";
+			textSign.text="-";
 		}
-		text1.text = "" + experience;
+		textExperience.text = "" + experience;
 		Destroy (gameObject, 2);
 	}
 	

@@ -11,7 +11,7 @@ public class EffectSprite : MonoSingleton<EffectSprite>
 	public Sprite delete;
 	public GameObject sprite;
 	float scale;
-	float tg;
+	float step;
 	ShopPlant plant;
 
 	// Use this for initialization
@@ -19,7 +19,7 @@ public class EffectSprite : MonoSingleton<EffectSprite>
 	{
 		plant = ShopPlant.instance;
 		scale = 1;
-		tg=0.002f;
+		step=0.002f;
 		gameObject.SetActive (false);
 
 	}
@@ -28,11 +28,11 @@ public class EffectSprite : MonoSingleton<EffectSprite>
 	void Update () {
 		// The scale moves back and forth between 0.7 and 1 by 0.002 per frame, so the speed
 		// depends on frame rate.
-		scale=scale+tg;
+		scale=scale+step;
 		if(scale>=1)
-			tg=-0.002f;
+			step=-0.002f;
 		if(scale<=0.7f)
-			tg=0.002f;
+			step=0.002f;
 		sprite.gameObject.transform.localScale=new Vector3(scale,scale,scale);
 		if(gameObject.activeSelf)
 		{

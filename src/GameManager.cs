@@ -59,9 +59,9 @@ public class GameManager : MonoSingleton<GameManager> {
 	public void IncreaseCoinAndExperience (int gold, int _experience, GameObject go) {
 		coin = coin + gold;
 		experience = experience + _experience;
-		GameObject temp = Instantiate(Resources.Load("Prefabs/Coin")) as GameObject;
-		temp.transform.position = go.transform.position;
-		temp.GetComponent<Coin>().CalculateCoin(gold,_experience);
+		GameObject popup = Instantiate(Resources.Load("Prefabs/Coin")) as GameObject;
+		popup.transform.position = go.transform.position;
+		popup.GetComponent<Coin>().CalculateCoin(gold,_experience);
 		// At most one level per call, and leftover experience is dropped: 280 + 50 against 300
 		// gives level up, experience 0, next threshold 600.
 		if (experience >= hasexperience) {

@@ -114,8 +114,8 @@ public class ShopBreed : MonoSingleton<ShopBreed>
                 
         }
     }
-    public void EatAnimal(int timeEnd)
+    public void EatAnimal(int time)
     {
-        go.GetComponent<Barn>().EatFoodAnimal(timeEnd);
+        go.GetComponent<Barn>().EatFoodAnimal(time);
     }
 }

@@ -76,9 +76,9 @@ public class ShopPlant : MonoSingleton<ShopPlant>
     /// <summary>
     /// Minutes of fruit growth; read by Pacth when the fruit planting is confirmed.
     /// </summary>
-    public void SetTimeFruit(int timeSince)
+    public void SetTimeFruit(int timeFruit)
     {
-        time = timeSince;
+        time = timeFruit;
     }
     public void SEtPrice(int priceDecorate)
     {
