@@ -47,9 +47,8 @@ public class AndroidCall: MonoBehaviour {
 		// Today's long date string is appended to a '/'-separated history, so this returns true
 		// only on the first call of each day. It matches by substring, and the saved string grows
 		// by one entry per day.
-		if (!PlayerPrefs.GetString ("AllDay").Contains (DateTime.Now.ToLongDateString ().ToString ())) {
-			string days = PlayerPrefs.GetString ("AllDay");
-			PlayerPrefs.SetString ("AllDay", days + '/' + DateTime.Now.ToLongDateString ().ToString ());
+		if (!PlayerPrefs.GetString ("AllDay").Contains (DateTime.Now.ToLongDateString ())) {
+			PlayerPrefs.SetString ("AllDay", PlayerPrefs.GetString ("AllDay") + '/' + DateTime.Now.ToLongDateString ());
 			return true;
 		} else
 			return false;

@@ -208,7 +208,7 @@ public class Barn : MonoBehaviour {
 		building.GetComponent<SpriteRenderer>().sprite=spriteItem1[i];
 		building.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite=spriteItem2[i];
 		//change animation
-		animal.GetComponent<Animator>().runtimeAnimatorController = Resources.Load("Animation/Animal/" + nameAnimal + "/" + nameAnimal + "") as RuntimeAnimatorController;
+		animal.GetComponent<Animator>().runtimeAnimatorController = Resources.Load("Animation/Animal/" + nameAnimal + "/" + nameAnimal) as RuntimeAnimatorController;
 		Save.instance.SaveDataBarn(id,gameObject);
 	}
 	//Oat animal

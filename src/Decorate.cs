@@ -39,7 +39,7 @@ public class Decorate : MonoSingleton<Decorate>
                 DestroyEventSize();
                 patch = go.gameObject;
                 //neu du
-                GameObject prefab = Instantiate(Resources.Load("Prefabs/DecorateSize" + plant.size.ToString() + "")) as GameObject;
+                GameObject prefab = Instantiate(Resources.Load("Prefabs/DecorateSize" + plant.size)) as GameObject;
                 prefab.transform.position = go.transform.position;
                 prefab.transform.parent = EventSize.transform;
             }
@@ -73,7 +73,7 @@ public class Decorate : MonoSingleton<Decorate>
                 DestroyEventSize();
                 patch = go.gameObject;
                 //neu du
-                GameObject prefab = Instantiate(Resources.Load("Prefabs/DecorateSize" + plant.size.ToString() + "")) as GameObject;
+                GameObject prefab = Instantiate(Resources.Load("Prefabs/DecorateSize" + plant.size)) as GameObject;
                 prefab.transform.position = go.transform.position;
                 prefab.transform.parent = EventSize.transform;
             }

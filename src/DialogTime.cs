@@ -21,8 +21,7 @@ public class DialogTime : MonoSingleton<DialogTime> {
 	void ShowTextTime()
 	{
 		panelTextTime.SetActive (true);
-		DateTime timeSET = System.DateTime.Now;
-		difference = timeEnd.Subtract(timeSET);
+		difference = timeEnd.Subtract(DateTime.Now);
 		int hour = difference.Hours ;
 		int minutes = difference.Minutes;
 		int secs=difference.Seconds;

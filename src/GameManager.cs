@@ -29,7 +29,7 @@ public class GameManager : MonoSingleton<GameManager> {
 		_Level.text = "" + level;
 		// Bar fill is experience over the next threshold, e.g. 150 / 300 gives an x-scale of 0.5.
 		// A zero threshold gives an infinite or NaN scale, not an exception.
-		slide.transform.localScale = new Vector2(float.Parse(experience.ToString()) / float.Parse(hasexperience.ToString()), 1);
+		slide.transform.localScale = new Vector2((float)experience / hasexperience, 1);
 	}
 	/// <summary>
 	/// First tap selects, a second tap on the same object confirms, and a tap elsewhere reverts the

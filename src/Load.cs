@@ -42,19 +42,19 @@ public class Load : MonoBehaviour
         {
             GameObject _barn = Barn.transform.GetChild(i).gameObject;
             //produce new Barn
-            if (PlayerPrefs.HasKey("BarnIsState" + i + "") && bool.Parse(PlayerPrefs.GetString("BarnIsState" + i + "")))
+            if (PlayerPrefs.HasKey("BarnIsState" + i) && bool.Parse(PlayerPrefs.GetString("BarnIsState" + i)))
             {
                 //IsState
-                _barn.GetComponent<Barn>().isState = bool.Parse(PlayerPrefs.GetString("BarnIsState" + i + ""));
+                _barn.GetComponent<Barn>().isState = bool.Parse(PlayerPrefs.GetString("BarnIsState" + i));
                 //name
-                _barn.gameObject.name = PlayerPrefs.GetString("BarnName" + i + "");
+                _barn.gameObject.name = PlayerPrefs.GetString("BarnName" + i);
                 //timeStart
-                _barn.GetComponent<Barn>().timeStart = System.DateTime.Parse(PlayerPrefs.GetString("BarnTimeStart" + i + ""));
+                _barn.GetComponent<Barn>().timeStart = System.DateTime.Parse(PlayerPrefs.GetString("BarnTimeStart" + i));
                 //timeEnd
-                _barn.GetComponent<Barn>().timeEnd = System.DateTime.Parse(PlayerPrefs.GetString("BarnTimeEnd" + i + ""));
-                _barn.GetComponent<Barn>().spantime = PlayerPrefs.GetInt("BarnSpan" + i + "");
+                _barn.GetComponent<Barn>().timeEnd = System.DateTime.Parse(PlayerPrefs.GetString("BarnTimeEnd" + i));
+                _barn.GetComponent<Barn>().spantime = PlayerPrefs.GetInt("BarnSpan" + i);
                 // Fields are restored first because Load reads timeStart and spantime.
-                _barn.GetComponent<Barn>().Load(PlayerPrefs.GetString("BarnState" + i + ""));
+                _barn.GetComponent<Barn>().Load(PlayerPrefs.GetString("BarnState" + i));
             }
         }
 
@@ -75,16 +75,16 @@ public class Load : MonoBehaviour
                 //get script
                 Pacth scriptP = patch.GetComponent<Pacth>();
                 //load
-                if (PlayerPrefs.HasKey("PatchIsPatch" + i + "." + j + "") && bool.Parse(PlayerPrefs.GetString("PatchIsPatch" + i + "." + j + "")))
+                if (PlayerPrefs.HasKey("PatchIsPatch" + i + "." + j) && bool.Parse(PlayerPrefs.GetString("PatchIsPatch" + i + "." + j)))
                 {
-                    scriptP.isPatch = bool.Parse(PlayerPrefs.GetString("PatchIsPatch" + i + "." + j + ""));
-                    scriptP.namePath = PlayerPrefs.GetString("PatchNamePatch" + i + "." + j + "");
-                    scriptP.timeStart = System.DateTime.Parse(PlayerPrefs.GetString("PatchTimeStart" + i + "." + j + ""));
-                    scriptP.spanTime = PlayerPrefs.GetFloat("PatchSpanTime" + i + "." + j + "");
-                    string sPatch = PlayerPrefs.GetString("PatchStatePatch" + i + "." + j + "");
-                    string sFood = PlayerPrefs.GetString("PatchStateFood" + i + "." + j + "");
-                    string sFruit = PlayerPrefs.GetString("PatchStateFruit" + i + "." + j + "");
-                    string sDecorate = PlayerPrefs.GetString("PatchStateDecorate" + i + "." + j + "");
+                    scriptP.isPatch = bool.Parse(PlayerPrefs.GetString("PatchIsPatch" + i + "." + j));
+                    scriptP.namePath = PlayerPrefs.GetString("PatchNamePatch" + i + "." + j);
+                    scriptP.timeStart = System.DateTime.Parse(PlayerPrefs.GetString("PatchTimeStart" + i + "." + j));
+                    scriptP.spanTime = PlayerPrefs.GetFloat("PatchSpanTime" + i + "." + j);
+                    string sPatch = PlayerPrefs.GetString("PatchStatePatch" + i + "." + j);
+                    string sFood = PlayerPrefs.GetString("PatchStateFood" + i + "." + j);
+                    string sFruit = PlayerPrefs.GetString("PatchStateFruit" + i + "." + j);
+                    string sDecorate = PlayerPrefs.GetString("PatchStateDecorate" + i + "." + j);
                     // The state strings are passed raw; Pacth.Load interprets them.
                     scriptP.Load(sPatch, sFood, sFruit, sDecorate);
                 }

@@ -11,7 +11,7 @@ public abstract class MonoSingleton<T> : MonoBehaviour where T : MonoSingleton<T
                m_Instance = FindObjectOfType(typeof(T)) as T;
                if(m_Instance == null)
                    {
-                      m_Instance = new GameObject("Singleton of " + typeof (T).ToString(), typeof(T))
+                      m_Instance = new GameObject("Singleton of " + typeof (T), typeof(T))
                                    .GetComponent<T>();
                 m_Instance.Init();
             }

@@ -8,9 +8,8 @@ public class StartGame : MonoBehaviour {
 	public GameObject cameraB;
 	float size;
 	public void ButtonStart(){
-		GameObject obj = GameObject.Find ("Toggle");
 		// Start only proceeds when the toggle is on; otherwise the click does nothing.
-		if(obj.GetComponent<Toggle>().isOn){
+		if(GameObject.Find ("Toggle").GetComponent<Toggle>().isOn){
 			UIData._Instance.ShowAd();
 			MyAdvertisement.HideBanner();
 			size = 1;

@@ -118,15 +118,14 @@ public class UIData : MonoBehaviour
     {
         // Dates are stored as one "/"-joined string; Contains on the long date text means the
         // first call each day returns true and records the day.
-        if (PlayerPrefs.GetString("AllDay").Contains(System.DateTime.Now.ToLongDateString().ToString()))
+        if (PlayerPrefs.GetString("AllDay").Contains(System.DateTime.Now.ToLongDateString()))
         {
             return false;
         }
         else
         {
-            string all = PlayerPrefs.GetString("AllDay");
             // The stored string grows by one date per new day and is never trimmed.
-            PlayerPrefs.SetString("AllDay", all + '/' + System.DateTime.Now.ToLongDateString().ToString());
+            PlayerPrefs.SetString("AllDay", PlayerPrefs.GetString("AllDay") + '/' + System.DateTime.Now.ToLongDateString());
             return true;
         }
     }
