@@ -59,7 +59,7 @@ static class Scene
         var camera = Make("Main Camera");
         camera.tag = "MainCamera";
         With<Camera>(camera).orthographicSize = 1;
-        With<MoveEnviroment>(camera).cameraB = camera;
+        With<MoveCamera>(camera).cameraB = camera;
 
         var barns = Make("Barn");
         Sprite[] item1 = Sprites("spriteItem1", 6), item2 = Sprites("spriteItem2", 6);

@@ -23,7 +23,7 @@ public class Barn : MonoBehaviour {
 
 	GameObject animal;
 	UIcontroller ui;
-	MoveEnviroment moveE;
+	MoveCamera moveCamera;
 	ShopBreed shopBreed;
 	ShopPlant plant;
 	DialogTime dialog;
@@ -31,7 +31,7 @@ public class Barn : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		ui=UIcontroller.instance;
-		moveE = MoveEnviroment.instance;
+		moveCamera = MoveCamera.instance;
 		shopBreed = ShopBreed.instance;
 		dialog=DialogTime.instance;
 		harvest=Harvest.instance;

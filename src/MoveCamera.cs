@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class MoveEnviroment : MonoSingleton<MoveEnviroment> {
+public class MoveCamera : MonoSingleton<MoveCamera> {
 	public GameObject cameraB;
 	Vector3 click1, click2, move, positionB;
 	// Update is called once per frame
